@@ -24,7 +24,7 @@ foreach (string arg in args)
     gun.Fire();
 }
 
-Time.deltaTime = 1f / 60f;
+Time.unscaledDeltaTime = 1f / 60f;
 for (int frame = 0; frame < 90; frame++)
 {
     Time.time += Time.deltaTime;

@@ -39,9 +39,9 @@ namespace TALBENOR.MinigunSpeeeeen
                     // Squaring the remaining time makes the spin ease out: 1 s left gives factor
                     // 1, 0.5 s gives 0.25, so the barrel slows smoothly to a stop.
                     time *= time;
-                    // Multiplying by timeScale stops the spin while the game is paused and slows
-                    // it in slow motion; deltaTime keeps the rate independent of frame rate.
-                    kvp.Value.speeeeenPart.RotateAroundLocal(kvp.Value.axis, this.speeeeenAmount * time * kvp.Value.speeeeenMultiplier * Time.timeScale * Time.deltaTime);
+                    // deltaTime is already scaled by timeScale, so the spin stops while the game is
+                    // paused, slows in slow motion and keeps its rate independent of frame rate.
+                    kvp.Value.speeeeenPart.RotateAroundLocal(kvp.Value.axis, this.speeeeenAmount * time * kvp.Value.speeeeenMultiplier * Time.deltaTime);
                 }
             }
         }

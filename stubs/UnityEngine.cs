@@ -14,8 +14,8 @@ namespace UnityEngine
 
     public static class Time
     {
-        public static float time;
-        public static float deltaTime;
+        public static float time, unscaledDeltaTime;
+        public static float deltaTime => unscaledDeltaTime * timeScale;
         public static float timeScale = 1f;
     }
 

@@ -13,7 +13,7 @@ public class MainTests
     public MainTests()
     {
         Time.time = 0f;
-        Time.deltaTime = 0.125f;
+        Time.unscaledDeltaTime = 0.125f;
         Time.timeScale = 1f;
         this.mod.OnApplicationStart();
     }
