@@ -61,7 +61,7 @@ namespace TALBENOR.MinigunSpeeeeen
                     // shot.
                     if (!this.Speeeeen(uuid))
                     {
-                        speeeeenParts.Add(uuid, new SpeeeeenInfo(gun.transform.Find(kvp.Value.transform), Time.time + 1f, kvp.Value.speeeeenMultiplier, kvp.Value.axis));
+                        speeeeenParts.Add(uuid, new SpeeeeenInfo(gun.transform.Find(kvp.Value.path), Time.time + 1f, kvp.Value.speeeeenMultiplier, kvp.Value.axis));
                         Speeeeen(uuid);
                     }
                     break;
@@ -98,13 +98,13 @@ namespace TALBENOR.MinigunSpeeeeen
 
     internal struct SpeeeeenSettings
     {
-        public string transform;
+        public string path;
         public float speeeeenMultiplier;
         public Vector3 axis;
 
-        public SpeeeeenSettings(string transform, float speeeeenMultiplier, Vector3 axis)
+        public SpeeeeenSettings(string path, float speeeeenMultiplier, Vector3 axis)
         {
-            this.transform = transform;
+            this.path = path;
             this.speeeeenMultiplier = speeeeenMultiplier;
             this.axis = axis;
         }
