@@ -56,24 +56,24 @@ namespace TALBENOR.MinigunSpeeeeen
                 {
                     // Keyed by instance ID so each gun copy keeps its own timer; a second copy of
                     // the same weapon gets its own entry.
-                    int uuid = gun.gameObject.GetInstanceID();
+                    int instanceId = gun.gameObject.GetInstanceID();
                     // Firing a gun already known only pushes its end time one second past this
                     // shot.
-                    if (!this.Speeeeen(uuid))
+                    if (!this.Speeeeen(instanceId))
                     {
-                        speeeeenParts.Add(uuid, new SpeeeeenInfo(gun.transform.Find(kvp.Value.path), Time.time + 1f, kvp.Value.speeeeenMultiplier, kvp.Value.axis));
-                        Speeeeen(uuid);
+                        speeeeenParts.Add(instanceId, new SpeeeeenInfo(gun.transform.Find(kvp.Value.path), Time.time + 1f, kvp.Value.speeeeenMultiplier, kvp.Value.axis));
+                        Speeeeen(instanceId);
                     }
                     break;
                 }
             }
         }
 
-        private bool Speeeeen(int uuid)
+        private bool Speeeeen(int instanceId)
         {
-            if (this.speeeeenParts.ContainsKey(uuid))
+            if (this.speeeeenParts.ContainsKey(instanceId))
             {
-                this.speeeeenParts[uuid].endTime = Time.time + 1f;
+                this.speeeeenParts[instanceId].endTime = Time.time + 1f;
                 return true;
             }
             return false;

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: object ids, a transform hierarchy, turns read back, a clock the host advances.
+// Stand-in for the Unity engine: object ids, transforms, turns read back, a clock the host advances.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -51,7 +51,7 @@ namespace UnityEngine
     {
         public string name;
         public List<Transform> children = new List<Transform>();
-        // The angles of all RotateAroundLocal calls, added up about each local axis.
+        // The angles of all RotateAroundLocal calls, summed per local axis.
         public Vector3 turned;
 
         public Transform Find(string path)
